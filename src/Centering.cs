@@ -109,11 +109,11 @@ namespace CalibratePublisher
 		{
 			// Five DP II family types share the DP II picture; every other type gets the SE
 			// picture.
-			if (mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.DP_II ||
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.DP_IIMX ||
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.DP_IIS ||
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.DP_IISMX ||
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.DP_IIISPRO)
+			if (mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII ||
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
 			{
 				panelEx2.Style.BackgroundImage = dpIIPict;
 			}
@@ -477,15 +477,15 @@ namespace CalibratePublisher
 
 			// The robot type picks one of three first-pass pattern files under the driver
 			// directory's \3 folder; the second pass below uses the same three-way split.
-			if (dwRobotType == (uint)PTRobot.PTRobotType.DP_II ||
-				dwRobotType == (uint)PTRobot.PTRobotType.DP_IIMX)
+			if (dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+				dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
 			{
 				mainForm.myRobot.PrintFile(mainForm.myRobotHandle, path + @"\3\Brv2_CnL.prn", 0);
 				
 			}
-			else if (dwRobotType == (uint)PTRobot.PTRobotType.DP_IIS ||
-				dwRobotType == (uint)PTRobot.PTRobotType.DP_IISMX ||
-				dwRobotType == (uint)PTRobot.PTRobotType.DP_IIISPRO)
+			else if (dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+				dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+				dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
 			{
 				mainForm.myRobot.PrintFile(mainForm.myRobotHandle, path + @"\3\PT_Ct1PR.prn", 0);
 			}
@@ -509,15 +509,15 @@ namespace CalibratePublisher
 			mainForm.myRobot.LoadPrinter(mainForm.myRobotHandle, PTRobot.PTRobotLocation.LOCATION_AUTO);
 			mainForm.myRobot.WaitForCommand(mainForm.myRobotHandle);
 
-			if (dwRobotType == (uint)PTRobot.PTRobotType.DP_II ||
-				dwRobotType == (uint)PTRobot.PTRobotType.DP_IIMX)
+			if (dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+				dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
 			{
 				mainForm.myRobot.PrintFile(mainForm.myRobotHandle, path + @"\3\Brv2_CnF.prn", 0);
 				
 			}
-			else if (dwRobotType == (uint)PTRobot.PTRobotType.DP_IIS ||
-				dwRobotType == (uint)PTRobot.PTRobotType.DP_IISMX ||
-				dwRobotType == (uint)PTRobot.PTRobotType.DP_IIISPRO)
+			else if (dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+				dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+				dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
 			{
 				mainForm.myRobot.PrintFile(mainForm.myRobotHandle, path + @"\3\PT_Ct2PR.prn", 0);
 			}

@@ -11,7 +11,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PTRobot;
+using static CalibratePublisher.PTRobot;
 
 namespace CalibratePublisher
 {

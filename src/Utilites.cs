@@ -215,11 +215,11 @@ namespace CalibratePublisher
 			byte[] CMD_LastDiskCAL = new byte[8];
 			byte CheckSum=0;
 
-			if( mainForm.myRobotInfo.dwRobotType == (uint)PTRobotType.PTRT_605608_2P8D || 
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobotType.PTRT_305308 || 
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobotType.PTRT_605608_1P11D  ||
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobotType.PTRT_305332 ||
-				mainForm.myRobotInfo.dwRobotType == (uint)PTRobotType.PTRT_1005332) 
+			if( mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII || 
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII || 
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO  ||
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+				mainForm.myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI) 
 			{
 				if( DialogResult.No == System.Windows.Forms.MessageBox.Show(
 					mainForm.GetString("fUtilitesLastDiscIIMsgConfirm"),

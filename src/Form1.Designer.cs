@@ -550,6 +550,7 @@ namespace CalibratePublisher
             this.ribbonTabItemPosPRO.Name = "ribbonTabItemPosPRO";
             this.ribbonTabItemPosPRO.Panel = this.ribbonPanel6;
             this.ribbonTabItemPosPRO.Text = "Set Offsets";
+            this.ribbonTabItemPosPRO.Click += new System.EventHandler(this.ribbonTabItemPosPRO_Click);
             // 
             // ribbonTabItemCenterDisc
             // 
@@ -1060,6 +1061,11 @@ namespace CalibratePublisher
         private void ribbonTabItemPosII_Click(object sender, EventArgs e)
         {
             dpiiPositions1.UpdateUI();
+        }
+
+        private void ribbonTabItemPosPRO_Click(object sender, EventArgs e)
+        {
+            dpproPositions2.UpdateUI();
         }
 
         private void Form1_Closing(object sender, CancelEventArgs e)

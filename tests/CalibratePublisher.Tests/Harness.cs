@@ -52,6 +52,13 @@ namespace CalibratePublisher.Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
+        /// <summary>Opens a tab of the main window as a click on it does.</summary>
+        public static void OpenTab(Form1 form, string tab)
+        {
+            Get<DevComponents.DotNetBar.RibbonTabItem>(form, "ribbonTabItem" + tab).Select();
+            Click(form, "ribbonTabItem" + tab + "_Click");
+        }
+
         public static string Text(object owner, string control)
         {
             return Get<Control>(owner, control).Text;

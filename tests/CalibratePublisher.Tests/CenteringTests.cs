@@ -1,0 +1,98 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace CalibratePublisher.Tests
+{
+    public class CenteringTests
+    {
+        private static PTRobot.PTRobotStatus2 Status(Form1 form)
+        {
+            var status = new PTRobot.PTRobotStatus2();
+            form.myRobot.GetRobotStatus2(form.myRobotHandle, ref status);
+            return status;
+        }
+
+        private static void Step(object centering, string arrow, int times)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                Program.Click(centering, arrow);
+            }
+        }
+
+        [Fact]
+        public void ManualSetValuesReplacesTheRobotsOffsets()
+        {
+            using (var dialogs = new Dialogs())
+            using (Form1 form = Program.Start(2))
+            {
+                object centering = Program.Get<object>(form, "centering1");
+                Program.Click(centering, "buttonXCenterNoCal_Click");
+                Step(centering, "buttonXVertUp_Click", 5);
+                Step(centering, "buttonXHorzRight_Click", 2);
+                Program.Click(centering, "buttonXSetCenterValues_Click");
+                Program.Click(centering, "buttonXCenterNoCal_Click");
+                Step(centering, "buttonXVertDown_Click", 1);
+                Program.Click(centering, "buttonXSetCenterValues_Click");
+
+                Assert.Equal(4, (sbyte)Status(form).dwVerticalOffset);
+                Assert.Equal(-2, (sbyte)Status(form).dwHorizontalOffset);
+                Assert.Equal("4", Program.Text(centering, "labelVertValue"));
+                Assert.Equal("-2", Program.Text(centering, "labelHorzValue"));
+                Assert.Equal(new[] { form.GetString("fCenterUpdateSuccess"), form.GetString("fCenterUpdateSuccess") }, dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void SetValuesAfterCalibrationAddsToTheRobotsOffsets()
+        {
+            using (var dialogs = new Dialogs())
+            using (Form1 form = Program.Start(6))
+            {
+                object centering = Program.Get<object>(form, "centering1");
+                Program.Click(centering, "buttonXCenterNoCal_Click");
+                Step(centering, "buttonXVertDown_Click", 3);
+                Step(centering, "buttonXHorzLeft_Click", 7);
+                Program.Click(centering, "buttonXSetCenterValues_Click");
+
+                Program.Call(centering, "ShowSetValues", true, true);
+                Assert.Equal("0", Program.Text(centering, "labelVertValue"));
+                Step(centering, "buttonXVertUp_Click", 5);
+                Step(centering, "buttonXHorzRight_Click", 2);
+                Program.Click(centering, "buttonXSetCenterValues_Click");
+
+                Assert.Equal(2, (sbyte)Status(form).dwVerticalOffset);
+                Assert.Equal(5, (sbyte)Status(form).dwHorizontalOffset);
+                Assert.Equal("0", Program.Text(centering, "labelVertValue"));
+                Assert.Equal("0", Program.Text(centering, "labelHorzValue"));
+                Assert.Equal(form.GetString("fCenterUpdateSuccess"), dialogs.Texts[1]);
+            }
+        }
+
+        [Theory]
+        [InlineData(4, @"\3\Brv2_CnL.prn", @"\3\Brv2_CnF.prn")]
+        [InlineData(7, @"\3\PT_Ct1PR.prn", @"\3\PT_Ct2PR.prn")]
+        [InlineData(6, @"\3\PT_Ct1se.prn", @"\3\PT_Ct2se.prn")]
+        public void CalibrationPrintsTheFamilysPatternsFromThePrinterDriverFolder(int type, string first, string second)
+        {
+            using (var log = new StandInLog())
+            using (var dialogs = new Dialogs())
+            using (Form1 form = Program.Start(type))
+            {
+                Program.OpenTab(form, "CenterDisc");
+                object centering = Program.Get<object>(form, "centering1");
+                Control start = Program.Get<Control>(centering, "buttonXCenterStart");
+                Program.Click(centering, "buttonXCenterStart_Click");
+                Program.Until(() => dialogs.Texts.Length == 1 && start.Enabled);
+
+                string folder = @"C:\Windows\System32\spool\drivers\W32X86";
+                Assert.Contains("PrintFile(1, \"" + folder + first + "\"", log.Text);
+                Assert.Contains("PrintFile(1, \"" + folder + second + "\"", log.Text);
+                Assert.True(log.Text.IndexOf(first) < log.Text.IndexOf(second));
+                Assert.Equal(new[] { form.GetString("fCenterMsgTitle") }, dialogs.Texts);
+                Assert.True(Program.Get<Control>(centering, "panelExSetValues").Visible);
+                Assert.Equal("0", Program.Text(centering, "labelHorzValue"));
+            }
+        }
+    }
+}

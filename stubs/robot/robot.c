@@ -3,8 +3,9 @@
  * robot API (PTRobot.dll), the drive enumerator (PTDriveEnum.dll) and the robot's printer port
  * (winspool.drv). It is not the device rebuilt; it keeps in memory, for the life of the process,
  * the state that the program reads back: where the drives sit, the disc being moved, the error
- * state, and the 100-byte status block that the printer frames change. PTRobot_Initialize reads
- * the settings again and starts a fresh robot.
+ * state, and the 100-byte status block that the printer frames change. A disc move leaves the
+ * robot busy until the next status query. PTRobot_Initialize reads the settings again and starts a
+ * fresh robot.
  *
  * Settings (environment variables):
  *   PTROBOT_TYPE        robot type, 0-7 as in PTRobot.PTRobotType (default 6)
@@ -33,6 +34,7 @@ typedef uint16_t WCHAR;
 #define PTROBOT_INVALID_ERROR 527
 #define SYSERR_INPUT_BIN_EMPTY 1000
 #define SYSSTATE_IDLE 0
+#define SYSSTATE_BUSY 1
 #define SYSSTATE_ERROR 2
 #define LOCATION_AUTO 0
 #define LOCATION_PRINTER 100
@@ -97,6 +99,7 @@ static struct {
 	char flash[2][41];                 /* serials stored in the robot, by row */
 	int printerHasDisc, pickerHasDisc, trayOut;
 	DWORD state, error, prints, picks;
+	int busy;                          /* a disc move answers one status query with busy */
 	signed char vertical, horizontal;  /* centering offsets */
 	unsigned char block[100];          /* status block read through GetPrinterData */
 	char lastPrint[520];
@@ -356,12 +359,15 @@ DWORD PTRobot_GetDriveSerialFromFlash(DWORD hRobot, DWORD col, DWORD row, WCHAR 
 
 DWORD PTRobot_GetRobotStatus(DWORD hRobot, PTRobotStatus *status)
 {
+	DWORD state;
 	setup();
-	log_call("PTRobot_GetRobotStatus(%u) state %u error %u", hRobot, robot.state, robot.error);
+	state = robot.state == SYSSTATE_IDLE && robot.busy ? SYSSTATE_BUSY : robot.state;
+	log_call("PTRobot_GetRobotStatus(%u) state %u error %u", hRobot, state, robot.error);
 	if (hRobot != ROBOT_HANDLE)
 		return PTROBOT_INVALID_ROBOT;
+	robot.busy = 0;
 	memset(status, 0, sizeof *status);
-	status->dwSystemState = robot.state;
+	status->dwSystemState = state;
 	status->dwSystemError = robot.error;
 	return 0;
 }
@@ -393,6 +399,7 @@ DWORD PTRobot_LoadDrive(DWORD hRobot, DWORD hDrive, DWORD from, DWORD clearDrive
 		return PTROBOT_INVALID_ROBOT;
 	if (!valid_drive(hDrive))
 		return PTROBOT_INVALID_DRIVE;
+	robot.busy = 1;
 	if (from == LOCATION_PRINTER) {
 		robot.printerHasDisc = 0;
 		robot.driveHasDisc[hDrive] = 1;
@@ -412,6 +419,7 @@ DWORD PTRobot_LoadPrinterFromDrive(DWORD hRobot, DWORD hDrive)
 		return PTROBOT_INVALID_DRIVE;
 	robot.driveHasDisc[hDrive] = 0;
 	robot.printerHasDisc = 1;
+	robot.busy = 1;
 	return 0;
 }
 
@@ -421,6 +429,7 @@ DWORD PTRobot_LoadPrinter(DWORD hRobot, DWORD from)
 	log_call("PTRobot_LoadPrinter(%u, from %u)", hRobot, from);
 	if (hRobot != ROBOT_HANDLE)
 		return PTROBOT_INVALID_ROBOT;
+	robot.busy = 1;
 	if (from != LOCATION_AUTO || take_from_bin())
 		robot.printerHasDisc = 1;
 	return 0;
@@ -433,6 +442,7 @@ DWORD PTRobot_UnLoadPrinter(DWORD hRobot, DWORD to)
 	if (hRobot != ROBOT_HANDLE)
 		return PTROBOT_INVALID_ROBOT;
 	robot.printerHasDisc = 0;
+	robot.busy = 1;
 	return 0;
 }
 
@@ -444,6 +454,7 @@ DWORD PTRobot_PrintFile(DWORD hRobot, const WCHAR *file, DWORD printIndex)
 	if (hRobot != ROBOT_HANDLE)
 		return PTROBOT_INVALID_ROBOT;
 	robot.prints++;
+	robot.busy = 1;
 	return 0;
 }
 

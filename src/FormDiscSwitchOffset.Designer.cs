@@ -232,7 +232,7 @@ namespace CalibratePublisher
             UpdateStrings();
         }
 
-        public sbyte GetOffset()
+        public byte GetOffset()
         {
             // if type is XRP, use bytes
             if (mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP) ||
@@ -241,7 +241,7 @@ namespace CalibratePublisher
             {
                 byte[] myReadBytes = new byte[100];
                 mainForm.ReadBytesFromPrinter(myReadBytes, 100);
-                return (sbyte)(myReadBytes[76]);
+                return myReadBytes[76];
             }
             // if type is DPII, use bytes
             else if (mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII) ||
@@ -249,14 +249,14 @@ namespace CalibratePublisher
             {
                 byte[] myReadBytes = new byte[100];
                 mainForm.ReadBytesFromPrinter(myReadBytes, 100);
-                return (sbyte)(myReadBytes[80]);
+                return myReadBytes[80];
             }
             // assume that it's a Falcon
             else
             {
                 byte[] myReadBytes = new byte[100];
                 mainForm.ReadBytesFromPrinter(myReadBytes, 100);
-                return (sbyte)(myReadBytes[59]);
+                return myReadBytes[59];
             }
         }
 

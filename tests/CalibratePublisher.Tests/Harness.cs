@@ -177,4 +177,39 @@ namespace CalibratePublisher.Tests
             }
         }
     }
+
+    /// <summary>
+    /// Moves the two Drives.ini files that the program uses aside while it lives, and puts them
+    /// back afterwards.
+    /// </summary>
+    sealed class DrivesIni : IDisposable
+    {
+        private static readonly string Folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "PTI");
+        public static readonly string BurnService = Path.Combine(Folder, "PTBurnService", "Drives.ini");
+        public static readonly string Publisher = Path.Combine(Folder, "PTPublisher", "Drives.ini");
+
+        public DrivesIni()
+        {
+            foreach (string file in new[] { BurnService, Publisher })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                if (File.Exists(file))
+                {
+                    File.Move(file, file + ".saved");
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (string file in new[] { BurnService, Publisher })
+            {
+                File.Delete(file);
+                if (File.Exists(file + ".saved"))
+                {
+                    File.Move(file + ".saved", file);
+                }
+            }
+        }
+    }
 }

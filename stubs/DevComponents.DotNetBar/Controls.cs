@@ -3,6 +3,7 @@
  * controls the program places on its screens, each built on System.Windows.Forms with only the
  * members that the program calls. Colour and style settings are kept as plain properties.
  */
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -138,11 +139,14 @@ namespace DevComponents.DotNetBar
     {
     }
 
+    /// <summary>
+    /// A message box whose text may break lines with the markup tag &lt;br/&gt;.
+    /// </summary>
     public static class MessageBoxEx
     {
         public static DialogResult Show(string text)
         {
-            return MessageBox.Show(text);
+            return MessageBox.Show(text.Replace("<br/>", Environment.NewLine).Replace("\0", ""));
         }
     }
 }

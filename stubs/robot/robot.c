@@ -2,10 +2,10 @@
  * Stand-in for the disc-publishing robot that these machines lack: one simulated robot behind the
  * robot API (PTRobot.dll), the drive enumerator (PTDriveEnum.dll) and the robot's printer port
  * (winspool.drv). It is not the device rebuilt; it keeps in memory, for the life of the process,
- * the state that the program reads back: where the drives sit, the disc being moved, the error
- * state, and the 100-byte status block that the printer frames change. A disc move leaves the
- * robot busy until the next status query. PTRobot_Initialize reads the settings again and starts a
- * fresh robot.
+ * the state that the program reads back: where the drives sit, the picker and the printer tray,
+ * the input bin, the error state, and the 100-byte status block that the printer frames change. A
+ * disc move leaves the robot busy until the next status query. PTRobot_Initialize reads the
+ * settings again and starts a fresh robot.
  *
  * Settings (environment variables):
  *   PTROBOT_TYPE        robot type, 0-7 as in PTRobot.PTRobotType (default 6)
@@ -94,15 +94,12 @@ static struct {
 	char desc[100];
 	char driverDir[260];
 	int row[MAX_DRIVES + 1];           /* row of PC drive k in the robot, -1 if none */
-	int driveHasDisc[MAX_DRIVES + 1];
-	int trayOpen[MAX_DRIVES + 1];
 	char flash[2][41];                 /* serials stored in the robot, by row */
 	int printerHasDisc, pickerHasDisc, trayOut;
-	DWORD state, error, prints, picks;
+	DWORD state, error;
 	int busy;                          /* a disc move answers one status query with busy */
 	signed char vertical, horizontal;  /* centering offsets */
 	unsigned char block[100];          /* status block read through GetPrinterData */
-	char lastPrint[520];
 } robot;
 
 static void log_call(const char *format, ...)
@@ -222,7 +219,6 @@ static int take_from_bin(void)
 		return 0;
 	}
 	robot.discs--;
-	robot.picks++;
 	return 1;
 }
 
@@ -381,8 +377,6 @@ DWORD PTRobot_GetRobotStatus2(DWORD hRobot, PTRobotStatus2 *status)
 		return PTROBOT_INVALID_ROBOT;
 	memset(status, 0, sizeof *status);
 	status->dwNumDiscsInBins[0] = robot.discs;
-	status->dwTotalPrints = robot.prints;
-	status->dwTotalPicks = robot.picks;
 	status->dwVerticalOffset = (DWORD)(int)robot.vertical;
 	status->dwHorizontalOffset = (DWORD)(int)robot.horizontal;
 	status->dwPrinterTrayStatus = robot.trayOut ? 'O' : robot.printerHasDisc ? 'D' : 'I';
@@ -400,12 +394,10 @@ DWORD PTRobot_LoadDrive(DWORD hRobot, DWORD hDrive, DWORD from, DWORD clearDrive
 	if (!valid_drive(hDrive))
 		return PTROBOT_INVALID_DRIVE;
 	robot.busy = 1;
-	if (from == LOCATION_PRINTER) {
+	if (from == LOCATION_PRINTER)
 		robot.printerHasDisc = 0;
-		robot.driveHasDisc[hDrive] = 1;
-	} else if (take_from_bin()) {
-		robot.driveHasDisc[hDrive] = 1;
-	}
+	else
+		take_from_bin();
 	return 0;
 }
 
@@ -417,7 +409,6 @@ DWORD PTRobot_LoadPrinterFromDrive(DWORD hRobot, DWORD hDrive)
 		return PTROBOT_INVALID_ROBOT;
 	if (!valid_drive(hDrive))
 		return PTROBOT_INVALID_DRIVE;
-	robot.driveHasDisc[hDrive] = 0;
 	robot.printerHasDisc = 1;
 	robot.busy = 1;
 	return 0;
@@ -448,12 +439,12 @@ DWORD PTRobot_UnLoadPrinter(DWORD hRobot, DWORD to)
 
 DWORD PTRobot_PrintFile(DWORD hRobot, const WCHAR *file, DWORD printIndex)
 {
+	char name[520];
 	setup();
-	from_wide(robot.lastPrint, file, sizeof robot.lastPrint);
-	log_call("PTRobot_PrintFile(%u, \"%s\", %u)", hRobot, robot.lastPrint, printIndex);
+	from_wide(name, file, sizeof name);
+	log_call("PTRobot_PrintFile(%u, \"%s\", %u)", hRobot, name, printIndex);
 	if (hRobot != ROBOT_HANDLE)
 		return PTROBOT_INVALID_ROBOT;
-	robot.prints++;
 	robot.busy = 1;
 	return 0;
 }
@@ -489,10 +480,7 @@ DWORD PTRobot_OpenCloseDrive(DWORD hDrive, DWORD close)
 {
 	setup();
 	log_call("PTRobot_OpenCloseDrive(drive %u, %s)", hDrive, close ? "close" : "open");
-	if (!valid_drive(hDrive))
-		return PTROBOT_INVALID_DRIVE;
-	robot.trayOpen[hDrive] = !close;
-	return 0;
+	return valid_drive(hDrive) ? 0 : PTROBOT_INVALID_DRIVE;
 }
 
 DWORD PTRobot_GetErrorString(DWORD hRobot, DWORD error, WCHAR *text, DWORD maxLength, DWORD language)
@@ -556,10 +544,7 @@ DWORD PTDriveEnum_OpenCloseTray(DWORD driveID, DWORD close)
 {
 	setup();
 	log_call("PTDriveEnum_OpenCloseTray(%u, %s)", driveID, close ? "close" : "open");
-	if (!valid_drive(driveID))
-		return PTROBOT_INVALID_DRIVE;
-	robot.trayOpen[driveID] = !close;
-	return 0;
+	return valid_drive(driveID) ? 0 : PTROBOT_INVALID_DRIVE;
 }
 
 DWORD PTDriveEnum_End(void)
@@ -647,8 +632,6 @@ int WritePrinter(void *handle, const unsigned char *frame, DWORD count, DWORD *w
 		robot.vertical = robot.horizontal = 0;
 		break;
 	case 0x92:
-		if (!robot.pickerHasDisc)
-			robot.picks++;
 		robot.pickerHasDisc = !robot.pickerHasDisc;
 		break;
 	case 0x93:

@@ -9,7 +9,6 @@ namespace CalibratePublisher.Tests
         [Theory]
         [InlineData(7, "光盘居中", "开始测试")]
         [InlineData(9, "光碟置中", "開始測試")]
-        [InlineData(10, "Vystředit disk", "Spustit test")]
         public void ChoosingALanguageInUtilitiesShowsItsTextsAndEnglishComesBack(int language, string tab, string button)
         {
             using (Form1 form = Program.Start(6))

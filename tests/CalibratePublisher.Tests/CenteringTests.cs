@@ -5,21 +5,6 @@ namespace CalibratePublisher.Tests
 {
     public class CenteringTests
     {
-        private static PTRobot.PTRobotStatus2 Status(Form1 form)
-        {
-            var status = new PTRobot.PTRobotStatus2();
-            form.myRobot.GetRobotStatus2(form.myRobotHandle, ref status);
-            return status;
-        }
-
-        private static void Step(object centering, string arrow, int times)
-        {
-            for (int i = 0; i < times; i++)
-            {
-                Program.Click(centering, arrow);
-            }
-        }
-
         [Fact]
         public void ManualSetValuesReplacesTheRobotsOffsets()
         {
@@ -28,15 +13,15 @@ namespace CalibratePublisher.Tests
             {
                 object centering = Program.Get<object>(form, "centering1");
                 Program.Click(centering, "buttonXCenterNoCal_Click");
-                Step(centering, "buttonXVertUp_Click", 5);
-                Step(centering, "buttonXHorzRight_Click", 2);
+                Program.Click(centering, "buttonXVertUp_Click", 5);
+                Program.Click(centering, "buttonXHorzRight_Click", 2);
                 Program.Click(centering, "buttonXSetCenterValues_Click");
                 Program.Click(centering, "buttonXCenterNoCal_Click");
-                Step(centering, "buttonXVertDown_Click", 1);
+                Program.Click(centering, "buttonXVertDown_Click");
                 Program.Click(centering, "buttonXSetCenterValues_Click");
 
-                Assert.Equal(4, (sbyte)Status(form).dwVerticalOffset);
-                Assert.Equal(-2, (sbyte)Status(form).dwHorizontalOffset);
+                Assert.Equal(4, (sbyte)Program.Status2(form).dwVerticalOffset);
+                Assert.Equal(-2, (sbyte)Program.Status2(form).dwHorizontalOffset);
                 Assert.Equal("4", Program.Text(centering, "labelVertValue"));
                 Assert.Equal("-2", Program.Text(centering, "labelHorzValue"));
                 Assert.Equal(new[] { form.GetString("fCenterUpdateSuccess"), form.GetString("fCenterUpdateSuccess") }, dialogs.Texts);
@@ -51,18 +36,18 @@ namespace CalibratePublisher.Tests
             {
                 object centering = Program.Get<object>(form, "centering1");
                 Program.Click(centering, "buttonXCenterNoCal_Click");
-                Step(centering, "buttonXVertDown_Click", 3);
-                Step(centering, "buttonXHorzLeft_Click", 7);
+                Program.Click(centering, "buttonXVertDown_Click", 3);
+                Program.Click(centering, "buttonXHorzLeft_Click", 7);
                 Program.Click(centering, "buttonXSetCenterValues_Click");
 
                 Program.Call(centering, "ShowSetValues", true, true);
                 Assert.Equal("0", Program.Text(centering, "labelVertValue"));
-                Step(centering, "buttonXVertUp_Click", 5);
-                Step(centering, "buttonXHorzRight_Click", 2);
+                Program.Click(centering, "buttonXVertUp_Click", 5);
+                Program.Click(centering, "buttonXHorzRight_Click", 2);
                 Program.Click(centering, "buttonXSetCenterValues_Click");
 
-                Assert.Equal(2, (sbyte)Status(form).dwVerticalOffset);
-                Assert.Equal(5, (sbyte)Status(form).dwHorizontalOffset);
+                Assert.Equal(2, (sbyte)Program.Status2(form).dwVerticalOffset);
+                Assert.Equal(5, (sbyte)Program.Status2(form).dwHorizontalOffset);
                 Assert.Equal("0", Program.Text(centering, "labelVertValue"));
                 Assert.Equal("0", Program.Text(centering, "labelHorzValue"));
                 Assert.Equal(form.GetString("fCenterUpdateSuccess"), dialogs.Texts[1]);

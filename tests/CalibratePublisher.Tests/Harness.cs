@@ -47,9 +47,20 @@ namespace CalibratePublisher.Tests
         }
 
         /// <summary>Runs a control's event handler, such as a button's click handler.</summary>
-        public static void Click(object owner, string handler)
+        public static void Click(object owner, string handler, int times = 1)
         {
-            Call(owner, handler, owner, EventArgs.Empty);
+            for (int i = 0; i < times; i++)
+            {
+                Call(owner, handler, owner, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>The robot's extended status, as the screens read it.</summary>
+        public static PTRobot.PTRobotStatus2 Status2(Form1 form)
+        {
+            var status = new PTRobot.PTRobotStatus2();
+            form.myRobot.GetRobotStatus2(form.myRobotHandle, ref status);
+            return status;
         }
 
         /// <summary>Opens a tab of the main window as a click on it does.</summary>

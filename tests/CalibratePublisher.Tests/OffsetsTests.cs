@@ -13,8 +13,7 @@ namespace CalibratePublisher.Tests
             using (Form1 form = Program.Start(type))
             {
                 object positions = Program.Get<object>(form, screen);
-                Program.Click(positions, arrow);
-                Program.Click(positions, arrow);
+                Program.Click(positions, arrow, 2);
                 string value = Program.Text(positions, label);
                 Program.Click(positions, set);
                 Assert.Equal(value, ((sbyte)Program.StatusBlock(form)[statusByte]).ToString());
@@ -39,17 +38,11 @@ namespace CalibratePublisher.Tests
                 foreach (string[] arrow in arrows)
                 {
                     object positions = Program.Get<object>(form, arrow[0]);
-                    for (int i = 0; i < 40; i++)
-                    {
-                        Program.Click(positions, arrow[1]);
-                    }
+                    Program.Click(positions, arrow[1], 40);
                     Assert.Equal("32", Program.Text(positions, arrow[3]));
                     Program.Click(positions, arrow[2]);
                     Assert.Equal("31", Program.Text(positions, arrow[3]));
-                    for (int i = 0; i < 70; i++)
-                    {
-                        Program.Click(positions, arrow[2]);
-                    }
+                    Program.Click(positions, arrow[2], 70);
                     Assert.Equal("-32", Program.Text(positions, arrow[3]));
                 }
             }
@@ -57,9 +50,7 @@ namespace CalibratePublisher.Tests
 
         private static bool PickerHoldsDisc(Form1 form)
         {
-            var status = new PTRobot.PTRobotStatus2();
-            form.myRobot.GetRobotStatus2(form.myRobotHandle, ref status);
-            return status.dwDiscPickSwitchStatus == 'O';
+            return Program.Status2(form).dwDiscPickSwitchStatus == 'O';
         }
 
         [Fact]

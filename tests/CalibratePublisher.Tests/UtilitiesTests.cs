@@ -12,8 +12,7 @@ namespace CalibratePublisher.Tests
             using (Form1 form = Program.Start(5))
             {
                 object positions = Program.Get<object>(form, "dpproPositions2");
-                Program.Click(positions, "buttonXPrinterLeft_Click");
-                Program.Click(positions, "buttonXPrinterLeft_Click");
+                Program.Click(positions, "buttonXPrinterLeft_Click", 2);
                 Program.Click(positions, "buttonXSetPrinter_Click");
                 Program.OpenTab(form, "Utilites");
                 object utilities = Program.Get<object>(form, "utilites1");
@@ -47,10 +46,7 @@ namespace CalibratePublisher.Tests
                 Program.Click(dialog, "FormDiscSwitchOffset_Load");
                 Program.Click(dialog, "buttonXUp_Click");
                 Assert.Equal("0", Program.Text(dialog, "labelValue"));
-                for (int i = 0; i < 300; i++)
-                {
-                    Program.Click(dialog, "buttonXDown_Click");
-                }
+                Program.Click(dialog, "buttonXDown_Click", 300);
                 Assert.Equal("255", Program.Text(dialog, "labelValue"));
                 Program.Click(dialog, "buttonXUp_Click");
                 Program.Click(dialog, "buttonXSet_Click");

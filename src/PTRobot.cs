@@ -338,21 +338,21 @@ namespace CalibratePublisher
         [DllImport("PTRobot.dll", CharSet = CharSet.Unicode)]
         public static extern UInt32 PTRobot_GetDriveSerialFromFlash(
             UInt32 hRobot, UInt32 dwColIndex, UInt32 dwRowIndex,
-            [MarshalAs(UnmanagedType.LPWStr)] String tszSerial);
+            [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder tszSerial);
         [DllImport("PTRobot.dll")]
         public static extern UInt32 PTRobot_GetDriveInfo(
             UInt32 hDrive, ref PTDriveInfo pDrvInfo);
 
         /// <summary>
         /// dwMaxLength tells the DLL the capacity of pwszErrorString. WaitForCommand passes a
-        /// 512-character string with 512 and language value 0, which equals LANG_ENGLISH in
+        /// 512-character buffer with 512 and language value 0, which equals LANG_ENGLISH in
         /// Languages.
         /// </summary>
         [DllImport("PTRobot.dll", CharSet = CharSet.Unicode)]
         public static extern UInt32 PTRobot_GetErrorString(
             UInt32 hRobot,
             UInt32 dwErrorNum,
-            [MarshalAs(UnmanagedType.LPWStr)] String pwszErrorString,
+            [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder pwszErrorString,
             UInt32 dwMaxLength, UInt32 dwLanguage);
         // ------------     End of functions available in Robot DLL    ------------
         // public methods
@@ -462,7 +462,7 @@ namespace CalibratePublisher
         /// <param name="tszSerial"></param>
         public UInt32 GetDriveSerialFromFlash(
             UInt32 hRobot, UInt32 dwColIndex, UInt32 dwRowIndex,
-            string tszSerial)
+            System.Text.StringBuilder tszSerial)
         {
             UInt32 retStatus = 0;
             retStatus = PTRobot_GetDriveSerialFromFlash(hRobot, dwColIndex, dwRowIndex, tszSerial);
@@ -628,7 +628,7 @@ namespace CalibratePublisher
         public UInt32 GetErrorString(
             UInt32 hRobot,
             UInt32 dwErrorNum,
-            [MarshalAs(UnmanagedType.LPWStr)] String pwszErrorString,
+            [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder pwszErrorString,
             UInt32 dwMaxLength, UInt32 dwLanguage)
         {
             UInt32 retStatus = 0;
@@ -656,8 +656,8 @@ namespace CalibratePublisher
             // ret stays true unless the failure or cancel path clears it.
             bool ret = true;
             // Sized to 512 characters to match the dwMaxLength passed to PTRobot_GetErrorString
-            // below. The '0' fill only sets the length.
-            string szErrorString = new string('0', 512);
+            // below, which writes the description into it.
+            System.Text.StringBuilder szErrorString = new System.Text.StringBuilder(512);
             while (true)
             {
                 // A nonzero return means the status query itself failed, not that the robot is in
@@ -671,7 +671,7 @@ namespace CalibratePublisher
                     if (PTRobot_GetErrorString(hRobot, res2,
                         szErrorString, 512, 0) == 0)
                     {   // Got the description of the error
-                        System.Windows.Forms.MessageBox.Show(szErrorString, "PTRobot Error",
+                        System.Windows.Forms.MessageBox.Show(szErrorString.ToString(), "PTRobot Error",
                             System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     }
                     else
@@ -702,7 +702,7 @@ namespace CalibratePublisher
                             // OKCancel lets the operator choose. OK keeps polling until the robot
                             // leaves the error state or reports a new code, and Cancel aborts the
                             // job.
-                            res = System.Windows.Forms.MessageBox.Show(szErrorString, "PTRobot Error",
+                            res = System.Windows.Forms.MessageBox.Show(szErrorString.ToString(), "PTRobot Error",
                                 System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Warning);
                         }
                         else

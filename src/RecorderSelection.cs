@@ -1319,10 +1319,10 @@ namespace CalibratePublisher
 			// Flash
 			infoString += "Flash Bridge Serial #s<br/>--------------------------------------\r\n";
 			infoString += "Flash Drive Serial #s<br/>--------------------------------------\r\n";
-			// Two 256-character strings of nulls are passed to GetDriveSerialFromFlash, and the
-			// text shown is whatever these strings hold after the calls.
-			string OurSerialBust = new string( '\0', 256 );
-			string OurSerialBust2 = new string( '\0', 256 );
+			// Two 256-character buffers are passed to GetDriveSerialFromFlash, and the text shown
+			// is whatever these buffers hold after the calls.
+			StringBuilder OurSerialBust = new StringBuilder( 256 );
+			StringBuilder OurSerialBust2 = new StringBuilder( 256 );
 			// Index 0 is read on every robot. On a robot with exactly two drives, index 1 is read
 			// too and listed as top, with index 0 listed as bottom.
 			mainForm.myRobot.GetDriveSerialFromFlash( mainForm.myRobotInfo.hRobot, 0, 0, OurSerialBust );

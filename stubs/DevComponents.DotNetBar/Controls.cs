@@ -146,7 +146,7 @@ namespace DevComponents.DotNetBar
     {
         public static DialogResult Show(string text)
         {
-            return MessageBox.Show(text.Replace("<br/>", Environment.NewLine).Replace("\0", ""));
+            return MessageBox.Show(text.Replace("<br/>", Environment.NewLine));
         }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Xunit;
@@ -28,9 +30,14 @@ namespace CalibratePublisher.Tests
                 string expected = "[Test Robot]\r\nTOP_DRIVE=SIMDRV0002\r\nBOTTOM_DRIVE=SIMDRV0003\r\n";
                 Assert.Equal(expected, File.ReadAllText(DrivesIni.Publisher));
                 Assert.Equal(expected, File.ReadAllText(DrivesIni.BurnService));
-                string serial = new string('\0', 64);
+                var serial = new StringBuilder(64);
                 form.myRobot.GetDriveSerialFromFlash(form.myRobotHandle, 0, 1, serial);
-                Assert.StartsWith("SIMDRV0002\0", serial);
+                Assert.Equal("SIMDRV0002", serial.ToString());
+                using (var dialogs = new Dialogs())
+                {
+                    Program.Click(selection, "buttonX1_Click");
+                    Assert.EndsWith("--------------------------------------\r\nTOP DRIVE: SIMDRV0002\r\nBOTTOM DRIVE: SIMDRV0003\r\n", dialogs.Texts[0], StringComparison.Ordinal);
+                }
                 uint drives = 10;
                 Assert.Equal(0u, form.myRobot.EnumDrives(form.myRobotHandle, ref form.hDrivesPT[0], ref drives));
                 Assert.Equal(2u, drives);

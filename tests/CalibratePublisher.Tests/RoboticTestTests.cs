@@ -69,7 +69,7 @@ namespace CalibratePublisher.Tests
                 Program.Click(test, "buttonXRoboticsStartTest_Click");
                 Program.Until(() => dialogs.Texts.Length == 1 && Program.Get<Control>(test, "buttonXRoboticsStartTest").Enabled);
 
-                Assert.Equal("The input bin is empty", dialogs.Texts[0].TrimEnd('0').TrimEnd('\0'));
+                Assert.Equal("The input bin is empty", dialogs.Texts[0]);
                 Assert.Equal(2, Program.Get<int>(test, "nDiscsComplete"));
                 Assert.True(log.Text.IndexOf("PTRobot_SystemAction(1, 0x20)") < log.Text.IndexOf("PTRobot_KillSystemError(1, 0)"));
                 Assert.Equal(3, Count(log.Text, "PTRobot_LoadDrive("));

@@ -5,7 +5,8 @@
  * pass loads a disc into a drive, moves it to the printer, unloads the printer and raises the
  * count. The worker publishes its current step through sStatus and nDiscsComplete, which each
  * timer tick reads to redraw the status label. The stop click only sets fStopTest; the worker
- * notices it, clears system errors, shows idle, stops the timer and restores the buttons.
+ * notices it, clears system errors, shows idle, and has the UI thread stop the timer and restore
+ * the buttons.
  */
 using System;
 using System.Drawing;
@@ -185,16 +186,20 @@ namespace CalibratePublisher
 			// before it is stopped.
 			System.Threading.Thread.Sleep(200);
 
-			//stop timer 
-			timer1.Stop();
+			// The timer and the buttons belong to the UI thread, so they are changed there.
+			this.BeginInvoke((MethodInvoker)delegate
+			{
+				//stop timer 
+				timer1.Stop();
 
 
-			// turn on start test button
-			buttonXRoboticsStartTest.Enabled = true;
+				// turn on start test button
+				buttonXRoboticsStartTest.Enabled = true;
 
 
-			// turn off stop test button
-			buttonXRoboticsStopTest.Enabled = false;
+				// turn off stop test button
+				buttonXRoboticsStopTest.Enabled = false;
+			});
 
 		}
 
@@ -269,16 +274,19 @@ namespace CalibratePublisher
 			sStatus = mainForm.GetString("fRoboticsIdle");
 			System.Threading.Thread.Sleep(200);
 
-			//stop timer 
-			timer1.Stop();
+			this.BeginInvoke((MethodInvoker)delegate
+			{
+				//stop timer 
+				timer1.Stop();
 
 
-			// turn on start test button
-			buttonXRoboticsStartTest.Enabled = true;
+				// turn on start test button
+				buttonXRoboticsStartTest.Enabled = true;
 
 
-			// turn off stop test button
-			buttonXRoboticsStopTest.Enabled = false;
+				// turn off stop test button
+				buttonXRoboticsStopTest.Enabled = false;
+			});
 
 		}
 
@@ -408,6 +416,8 @@ namespace CalibratePublisher
 				m_WorkerThread = new System.Threading.Thread(new System.Threading.ThreadStart(RunRoboticsTest));
 			}
 
+			// A background thread, so closing the program ends the test instead of keeping it alive.
+			m_WorkerThread.IsBackground = true;
 			m_WorkerThread.Start();
 
 			//start timer to update screen

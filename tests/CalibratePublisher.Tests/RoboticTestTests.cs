@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,8 +21,11 @@ namespace CalibratePublisher.Tests
                 Program.OpenTab(form, "RoboticsTest");
                 object test = Program.Get<object>(form, "roboticTest1");
                 Control start = Program.Get<Control>(test, "buttonXRoboticsStartTest");
+                Thread enabledOn = null;
+                start.EnabledChanged += (sender, e) => enabledOn = Thread.CurrentThread;
                 Program.Click(test, "buttonXRoboticsStartTest_Click");
                 Assert.False(start.Enabled);
+                Assert.True(Program.Get<Thread>(test, "m_WorkerThread").IsBackground);
                 Program.Until(() => Program.Get<int>(test, "nDiscsComplete") >= 2);
                 Program.Click(test, "buttonXRoboticsStopTest_Click");
                 Program.Until(() => start.Enabled);
@@ -33,6 +37,8 @@ namespace CalibratePublisher.Tests
                 Assert.Contains("PTRobot_KillSystemError(1, 0)", log.Text);
                 Assert.Equal(form.GetString("fRoboticsIdle"), Program.Get<string>(test, "sStatus"));
                 Assert.False(Program.Get<Control>(test, "buttonXRoboticsStopTest").Enabled);
+                Assert.Same(Thread.CurrentThread, enabledOn);
+                Assert.False(Program.Get<System.Windows.Forms.Timer>(test, "timer1").Enabled);
             }
         }
 
@@ -43,10 +49,14 @@ namespace CalibratePublisher.Tests
             using (Form1 form = Program.Start(2))
             {
                 object test = Program.Get<object>(form, "roboticTest1");
+                Control start = Program.Get<Control>(test, "buttonXRoboticsStartTest");
+                Thread enabledOn = null;
+                start.EnabledChanged += (sender, e) => enabledOn = Thread.CurrentThread;
                 Program.Click(test, "buttonXRoboticsStartTest_Click");
                 Program.Until(() => Program.Get<int>(test, "nDiscsComplete") >= 3);
                 Program.Click(test, "buttonXRoboticsStopTest_Click");
-                Program.Until(() => Program.Get<Control>(test, "buttonXRoboticsStartTest").Enabled);
+                Program.Until(() => start.Enabled);
+                Assert.Same(Thread.CurrentThread, enabledOn);
 
                 MatchCollection loads = Regex.Matches(log.Text, @"PTRobot_LoadDrive\(1, drive (\d)");
                 for (int i = 0; i < loads.Count; i++)

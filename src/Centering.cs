@@ -442,6 +442,8 @@ namespace CalibratePublisher
 
 			// The status picture stays visible until ShowSetValues hides it at the end of the run.
 			pictureBoxStatus.Show();
+			// The button stays disabled from here until the second unload has finished.
+			buttonXCenterStart.Enabled = false;
 			// Calibration runs off the UI thread, so the robot waits and the modal prompt between
 			// the two prints do not block the form.
 			m_WorkerThread = new Thread(new ThreadStart(RunCenterCalibration));
@@ -452,9 +454,6 @@ namespace CalibratePublisher
 
 		private void RunCenterCalibration()
 		{
-
-			// The button stays disabled from here until the second unload has finished.
-			buttonXCenterStart.Enabled = false;
 
 			Thread.CurrentThread.Name = "CenterCalibration";
 
@@ -532,12 +531,15 @@ namespace CalibratePublisher
 
 
 
-			//	Second portion of centering complete, get values
-			buttonXCenterStart.Enabled = true;
+			//	Second portion of centering complete, get values, on the UI thread that owns the controls
+			this.BeginInvoke((MethodInvoker)delegate
+			{
+				buttonXCenterStart.Enabled = true;
 
-			// Opens the panel in calibration mode, so the values entered next are added to the
-			// robot's current offsets.
-			ShowSetValues(true, true);
+				// Opens the panel in calibration mode, so the values entered next are added to the
+				// robot's current offsets.
+				ShowSetValues(true, true);
+			});
 
 		}
 

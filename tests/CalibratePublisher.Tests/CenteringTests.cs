@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -67,7 +69,11 @@ namespace CalibratePublisher.Tests
                 Program.OpenTab(form, "CenterDisc");
                 object centering = Program.Get<object>(form, "centering1");
                 Control start = Program.Get<Control>(centering, "buttonXCenterStart");
+                var changedOn = new List<Thread>();
+                start.EnabledChanged += (sender, e) => changedOn.Add(Thread.CurrentThread);
+                Program.Get<Control>(centering, "panelExSetValues").VisibleChanged += (sender, e) => changedOn.Add(Thread.CurrentThread);
                 Program.Click(centering, "buttonXCenterStart_Click");
+                Assert.False(start.Enabled);
                 Program.Until(() => dialogs.Texts.Length == 1 && start.Enabled);
 
                 string folder = @"C:\Windows\System32\spool\drivers\W32X86";
@@ -77,6 +83,8 @@ namespace CalibratePublisher.Tests
                 Assert.Equal(new[] { form.GetString("fCenterMsgTitle") }, dialogs.Texts);
                 Assert.True(Program.Get<Control>(centering, "panelExSetValues").Visible);
                 Assert.Equal("0", Program.Text(centering, "labelHorzValue"));
+                Assert.Equal(3, changedOn.Count);
+                Assert.All(changedOn, thread => Assert.Same(Thread.CurrentThread, thread));
             }
         }
     }

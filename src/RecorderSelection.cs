@@ -127,6 +127,10 @@ namespace CalibratePublisher
         /// SetMainForm must run before the control loads or any event fires.
         /// </summary>
         Form1 mainForm = null;
+        /// <summary>
+        /// The enumerator handle of the drive shown in each of the five rows, filled by Load.
+        /// </summary>
+        uint[] hRowDrives = new uint[5];
 
         private DevComponents.DotNetBar.PanelEx panelEx1;
         private Label labelBotRecorderValue;
@@ -548,42 +552,42 @@ namespace CalibratePublisher
 		}
 
 		/// <summary>
-		/// Cycles the tray of the drive behind hDrivesJP[0]: the 0 call, a one-second pause on the
+		/// Cycles the tray of the drive in the first row: the 0 call, a one-second pause on the
 		/// UI thread, then the 1 call. The four handlers below do the same for indexes 1 to 4.
 		/// </summary>
 		private void buttonXOpenClose1_Click(object sender, EventArgs e)
         {
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[0], 0);
+            PTDriveEnum_OpenCloseTray(hRowDrives[0], 0);
             Thread.Sleep(1000);
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[0], 1);
+            PTDriveEnum_OpenCloseTray(hRowDrives[0], 1);
         }
 
         private void buttonXOpenClose2_Click(object sender, EventArgs e)
         {
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[1], 0);
+            PTDriveEnum_OpenCloseTray(hRowDrives[1], 0);
             Thread.Sleep(1000);
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[1], 1);
+            PTDriveEnum_OpenCloseTray(hRowDrives[1], 1);
         }
 
         private void buttonXOpenClose3_Click(object sender, EventArgs e)
         {
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[2], 0);
+            PTDriveEnum_OpenCloseTray(hRowDrives[2], 0);
             Thread.Sleep(1000);
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[2], 1);
+            PTDriveEnum_OpenCloseTray(hRowDrives[2], 1);
         }
 
         private void buttonXOpenClose4_Click(object sender, EventArgs e)
         {
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[3], 0);
+            PTDriveEnum_OpenCloseTray(hRowDrives[3], 0);
             Thread.Sleep(1000);
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[3], 1);
+            PTDriveEnum_OpenCloseTray(hRowDrives[3], 1);
         }
 
         private void buttonXOpenClose5_Click(object sender, EventArgs e)
         {
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[4], 0);
+            PTDriveEnum_OpenCloseTray(hRowDrives[4], 0);
             Thread.Sleep(1000);
-            PTDriveEnum_OpenCloseTray(mainForm.hDrivesJP[4], 1);
+            PTDriveEnum_OpenCloseTray(hRowDrives[4], 1);
         }
 
 
@@ -674,7 +678,7 @@ namespace CalibratePublisher
         }
 
         /// <summary>
-        /// Walks the five enumerator handles in order. For each one that returns drive info, it
+        /// Walks the handles of the five rows in order. For each one that returns drive info, it
         /// acts on the matching combo box: index 1 stores the serial as top (row 1), index 2 stores
         /// it as bottom (row 0), and index 0 does nothing. Each store goes to the INI files through
         /// SetDriveInINI and to the robot through SetRoboticDriveWithoutEnum on the first robot
@@ -690,7 +694,7 @@ namespace CalibratePublisher
             // The robot receives only the low byte of the handle, so a handle of 0x0103 is sent as
             // 0x03. The INI files receive the serial as returned, while the robot gets it with
             // trailing whitespace removed.
-            if (PTDriveEnum_GetDriveInfo(mainForm.hDrivesJP[0], ref di) == 0)
+            if (PTDriveEnum_GetDriveInfo(hRowDrives[0], ref di) == 0)
             {
                 if (comboBoxDrive1.SelectedIndex == 1)
                 {
@@ -701,12 +705,12 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        (uint)(hRowDrives[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        (uint)(hRowDrives[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive1.SelectedIndex == 2)
@@ -715,12 +719,12 @@ namespace CalibratePublisher
                     // only on multi-drive robots, because Load adds a third item only then.
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(mainForm.hDrivesJP[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    (uint)(hRowDrives[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
             // The same steps repeat for handles 1 to 4 with combo boxes 2 to 5; each handle index
             // and its combo number must stay paired.
-            if (PTDriveEnum_GetDriveInfo(mainForm.hDrivesJP[1], ref di) == 0)
+            if (PTDriveEnum_GetDriveInfo(hRowDrives[1], ref di) == 0)
             {
                 if (comboBoxDrive2.SelectedIndex == 1)
                 {
@@ -728,22 +732,22 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        (uint)(hRowDrives[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        (uint)(hRowDrives[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive2.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(mainForm.hDrivesJP[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    (uint)(hRowDrives[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
-            if (PTDriveEnum_GetDriveInfo(mainForm.hDrivesJP[2], ref di) == 0)
+            if (PTDriveEnum_GetDriveInfo(hRowDrives[2], ref di) == 0)
             {
                 if (comboBoxDrive3.SelectedIndex == 1)
                 {
@@ -751,22 +755,22 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        (uint)(hRowDrives[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        (uint)(hRowDrives[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive3.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(mainForm.hDrivesJP[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    (uint)(hRowDrives[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
-            if (PTDriveEnum_GetDriveInfo(mainForm.hDrivesJP[3], ref di) == 0)
+            if (PTDriveEnum_GetDriveInfo(hRowDrives[3], ref di) == 0)
             {
                 if (comboBoxDrive4.SelectedIndex == 1)
                 {
@@ -774,22 +778,22 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        (uint)(hRowDrives[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        (uint)(hRowDrives[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive4.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(mainForm.hDrivesJP[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    (uint)(hRowDrives[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
-            if (PTDriveEnum_GetDriveInfo(mainForm.hDrivesJP[4], ref di) == 0)
+            if (PTDriveEnum_GetDriveInfo(hRowDrives[4], ref di) == 0)
             {
                 if (comboBoxDrive5.SelectedIndex == 1)
                 {
@@ -797,19 +801,19 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        (uint)(hRowDrives[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(mainForm.hDrivesJP[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        (uint)(hRowDrives[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive5.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(mainForm.hDrivesJP[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    (uint)(hRowDrives[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
 
@@ -1122,6 +1126,7 @@ namespace CalibratePublisher
                         // and preselects top or bottom if the host already maps the drive there.
                         if (driveCount == 0)
                         {
+                            hRowDrives[0] = mainForm.hDrivesJP[i];
                             labelDrive1.Text = di.tszOurDescr + " (" + di.tszSerialNumDrive + ")";
                             // Only the low 16 bits of the host's ID and the drive's driveID are
                             // compared, so 0x00010002 and 0x00020002 both give 0x0002 and count as
@@ -1140,6 +1145,7 @@ namespace CalibratePublisher
                         }
                         else if (driveCount == 1)
                         {
+                            hRowDrives[1] = mainForm.hDrivesJP[i];
                             labelDrive2.Text = di.tszOurDescr + " (" + di.tszSerialNumDrive + ")";
                             if ((ushort)mainForm.hTopOrOnlyDrive == (ushort)di.driveID)
                             {
@@ -1152,6 +1158,7 @@ namespace CalibratePublisher
                         }
                         else if (driveCount == 2)
                         {
+                            hRowDrives[2] = mainForm.hDrivesJP[i];
                             labelDrive3.Text = di.tszOurDescr + " (" + di.tszSerialNumDrive + ")";
                             if ((ushort)mainForm.hTopOrOnlyDrive == (ushort)di.driveID)
                             {
@@ -1164,6 +1171,7 @@ namespace CalibratePublisher
                         }
                         else if (driveCount == 3)
                         {
+                            hRowDrives[3] = mainForm.hDrivesJP[i];
                             labelDrive4.Text = di.tszOurDescr + " (" + di.tszSerialNumDrive + ")";
                             if ((ushort)mainForm.hTopOrOnlyDrive == (ushort)di.driveID)
                             {
@@ -1176,6 +1184,7 @@ namespace CalibratePublisher
                         }
                         else if (driveCount == 4)
                         {
+                            hRowDrives[4] = mainForm.hDrivesJP[i];
                             labelDrive5.Text = di.tszOurDescr + " (" + di.tszSerialNumDrive + ")";
                             if ((ushort)mainForm.hTopOrOnlyDrive == (ushort)di.driveID)
                             {

@@ -11,6 +11,8 @@
  *   PTROBOT_TYPE        robot type, 0-7 as in PTRobot.PTRobotType (default 6)
  *   PTROBOT_DESC        robot description, which is also its printer name (default "Disc Robot")
  *   PTROBOT_PC_DRIVES   drives the PC sees (default: the robot's own drive count)
+ *   PTROBOT_NON_USB_DRIVES  how many of those, from the first, are on a bus other than USB
+ *                       (default 0)
  *   PTROBOT_DISCS       discs in the input bin (default 100)
  *   PTROBOT_DRIVER_DIR  folder that GetPrinterDriverDirectory reports
  *                       (default C:\Windows\System32\spool\drivers\W32X86)
@@ -90,7 +92,7 @@ typedef struct {
 
 static struct {
 	int ready;
-	DWORD type, robotDrives, pcDrives, discs;
+	DWORD type, robotDrives, pcDrives, nonUsbDrives, discs;
 	char desc[100];
 	char driverDir[260];
 	int row[MAX_DRIVES + 1];           /* row of PC drive k in the robot, -1 if none */
@@ -145,6 +147,7 @@ static void reset_robot(void)
 	robot.pcDrives = setting("PTROBOT_PC_DRIVES", robot.robotDrives);
 	if (robot.pcDrives > MAX_DRIVES)
 		robot.pcDrives = MAX_DRIVES;
+	robot.nonUsbDrives = setting("PTROBOT_NON_USB_DRIVES", 0);
 	robot.discs = setting("PTROBOT_DISCS", 100);
 	snprintf(robot.desc, sizeof robot.desc, "%s", desc && *desc ? desc : "Disc Robot");
 	snprintf(robot.driverDir, sizeof robot.driverDir, "%s",
@@ -534,7 +537,7 @@ DWORD PTDriveEnum_GetDriveInfo(DWORD driveID, DriveInfo *info)
 	snprintf(info->szDriveDescr, sizeof info->szDriveDescr, "Simulated DVD-RW %u", driveID);
 	snprintf(info->tszOurDescr, sizeof info->tszOurDescr, "Drive %u", driveID);
 	info->driveID = driveID;
-	info->dwBusType = 5;
+	info->dwBusType = driveID <= robot.nonUsbDrives ? 2 : 5;  /* 5 is USB */
 	strcpy(info->tszFirmwareVer, "1.00");
 	drive_serial(driveID, info->tszSerialNumDrive, sizeof info->tszSerialNumDrive);
 	return 0;

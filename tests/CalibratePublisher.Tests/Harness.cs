@@ -21,12 +21,13 @@ namespace CalibratePublisher.Tests
         public const string RobotName = "Test Robot";
 
         public static Form1 Start(int type, string printer = "", int? pcDrives = null, int? discs = null,
-            bool setupDrives = false, Languages language = Languages.LANG_ENGLISH)
+            bool setupDrives = false, Languages language = Languages.LANG_ENGLISH, int? nonUsbDrives = null)
         {
             Environment.SetEnvironmentVariable("PTROBOT_TYPE", type.ToString());
             Environment.SetEnvironmentVariable("PTROBOT_DESC", RobotName);
             Environment.SetEnvironmentVariable("PTROBOT_PC_DRIVES", pcDrives?.ToString());
             Environment.SetEnvironmentVariable("PTROBOT_DISCS", discs?.ToString());
+            Environment.SetEnvironmentVariable("PTROBOT_NON_USB_DRIVES", nonUsbDrives?.ToString());
             var form = new Form1();
             form.sPrinter = printer;
             form.fOnlySetupDrives = setupDrives;

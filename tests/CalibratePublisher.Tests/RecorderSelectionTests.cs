@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -42,6 +43,35 @@ namespace CalibratePublisher.Tests
                 Assert.Equal(0u, form.myRobot.EnumDrives(form.myRobotHandle, ref form.hDrivesPT[0], ref drives));
                 Assert.Equal(2u, drives);
                 Program.Until(() => !form.Visible);
+            }
+        }
+
+        [Fact]
+        public void WithOnlyUsbDrivesEachRowAndItsButtonsKeepTheirOwnDrive()
+        {
+            var settings = (ApplicationSettingsBase)typeof(Form1).Assembly.GetType("CalibratePublisher.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["OnlyUseUSBDrives"] = true;
+            try
+            {
+                using (new DrivesIni())
+                using (var log = new StandInLog())
+                using (Form1 form = Program.Start(2, pcDrives: 3, nonUsbDrives: 1, setupDrives: true))
+                {
+                    object selection = Program.Get<object>(form, "recorderSelection1");
+                    Assert.Equal("Drive 2 (SIMDRV0002)", Program.Text(selection, "labelDrive1"));
+                    Assert.False(Program.Get<Control>(selection, "labelDrive3").Visible);
+                    Program.Click(selection, "buttonXOpenClose1_Click");
+                    Assert.Contains("PTDriveEnum_OpenCloseTray(2, open)", log.Text);
+                    Combo(selection, 1).SelectedIndex = 1;
+                    Combo(selection, 2).SelectedIndex = 2;
+                    Program.Click(selection, "buttonXSetDrives_Click");
+
+                    Assert.Equal("[Test Robot]\r\nTOP_DRIVE=SIMDRV0002\r\nBOTTOM_DRIVE=SIMDRV0003\r\n", File.ReadAllText(DrivesIni.Publisher));
+                }
+            }
+            finally
+            {
+                settings["OnlyUseUSBDrives"] = false;
             }
         }
 

@@ -656,8 +656,8 @@ namespace CalibratePublisher
                 }
                 if (cmdArgs.Length >= 3)
                 {
-                    UInt32 lang = Convert.ToUInt32(cmdArgs[2]);
-                    if (lang >= 0 && lang <= 10)
+                    UInt32 lang;
+                    if (UInt32.TryParse(cmdArgs[2], out lang) && lang >= 0 && lang <= 10)
                     {
                         frm.Language = (Languages)lang;
                     }
@@ -873,7 +873,7 @@ namespace CalibratePublisher
 	            }
 	        }
 	        RecorderSelection.DriveInfo diX = new RecorderSelection.DriveInfo();
-	        for (int ii = 0; ii < dwNumDrivesPT; ii++)
+	        for (int ii = 0; ii < dwNumDrivesJP; ii++)
 	        {
                 RecorderSelection.PTDriveEnum_GetDriveInfo(hDrivesJP[ii], ref diX);
                 if (sTopDriveSerial.Length > 0 && diX.tszSerialNumDrive.Contains(sTopDriveSerial))
@@ -989,9 +989,13 @@ namespace CalibratePublisher
 	        {
 	            dpiiPositions1.ClearPicker();
 	        }
-	        else
+	        else if (myRobotInfo.dwRobotType == 6)
 	        {
 	            sePositions1.ClearPicker();
+	        }
+	        else
+	        {
+	            dpproPositions2.ClearPicker();
 	        }
             centering1.ShowSetValues(false,true);            
         }
@@ -1116,9 +1120,13 @@ namespace CalibratePublisher
             {
                 dpiiPositions1.ClearPicker();
             }
-            else
+            else if (myRobotInfo.dwRobotType == 6)
             {
                 sePositions1.ClearPicker();
+            }
+            else
+            {
+                dpproPositions2.ClearPicker();
             }
 
         }

@@ -150,12 +150,12 @@ namespace CalibratePublisher
 					else
 					{
 						dwCount = Marshal.GetLastWin32Error();
-					
+						stup = false;
 					}
 
 						bSize = 0;
 						if(stup && (GetPrinterData(hPrinter, Key, ref Type,
-							ref bytes[0], 100,
+							ref bytes[0], bytes.Length,
 							ref bSize)==0))
 						{
 							bSuccess = true;
@@ -167,6 +167,10 @@ namespace CalibratePublisher
 						Thread.Sleep(500);
 					
 						ClosePrinter(hPrinter);
+				}
+				else
+				{
+					break;
 				}
 			}
 			return bSuccess;

@@ -317,6 +317,7 @@ namespace CalibratePublisher
 			FormDiscSwitchOffset myForm = new FormDiscSwitchOffset();
 			myForm.SetMainForm(mainForm);
 			myForm.ShowDialog();
+			myForm.Dispose();
 		}
 
 		#endregion

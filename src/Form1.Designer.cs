@@ -709,7 +709,12 @@ namespace CalibratePublisher
                          }
                          else
                          {
-                             if (myRobotInfo.dwRobotType == 6 || myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4 || myRobotInfo.dwRobotType == 2 || myRobotInfo.dwRobotType == 5 || myRobotInfo.dwRobotType == 7)
+                             if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XYZ ||
+                                 myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+                                 myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII ||
+                                 myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+                                 myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+                                 myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
                              {
                                  hr = myRobot.EnumDrives(hRobots[iRobotLoop], ref hDrivesPT[0], ref dwNumDrivesPT);
                                  if (hr == Convert.ToUInt32(PTRobot.PTRobotErr.PTROBOT_MULTDRIVES))
@@ -759,7 +764,7 @@ namespace CalibratePublisher
                          sPrinter = myRobotInfo.tszRobotDesc;
                      }
 
-                     if (myRobotInfo.dwRobotType == 6)
+                     if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XYZ)
                      {
                          ribbonTabItemPosSE.Visible = true;
                          ribbonTabItemPosII.Visible = false;
@@ -776,7 +781,8 @@ namespace CalibratePublisher
                              sePositions1.UpdateUI();
                          }
                      }
-                     else if (myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4)
+                     else if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+                         myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
                      {
                          ribbonTabItemPosSE.Visible = false;
                          ribbonTabItemPosPRO.Visible = false;
@@ -784,7 +790,7 @@ namespace CalibratePublisher
                          ribbonTabItemPosII.Select();
                          dpiiPositions1.UpdateUI();
                          ribbonTabItemRecorderSetup.Visible = false;
-                         if (myRobotInfo.dwRobotType == 4)
+                         if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
                          {
                              ribbonTabItemPosII.Image = dpXRTab;
                              dpiiPositions1.SetAsXR();
@@ -798,13 +804,15 @@ namespace CalibratePublisher
                              DisableHoodSensor();
                          }
                      }
-                     else if (myRobotInfo.dwRobotType == 2 || myRobotInfo.dwRobotType == 5 || myRobotInfo.dwRobotType == 7)
+                     else if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+                         myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+                         myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
                      {
                          ribbonTabItemPosSE.Visible = false;
                          ribbonTabItemPosII.Visible = false;
                          ribbonTabItemPosPRO.Visible = true;
                          ribbonTabItemRecorderSetup.Visible = true;
-                         if (myRobotInfo.dwRobotType == 5)
+                         if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP)
                          {
                              ribbonTabItemPosPRO.Image = dpXRPTab;
                              dpproPositions2.SetRobot(true);
@@ -985,11 +993,12 @@ namespace CalibratePublisher
 
         private void ribbonTabItemCenterDisc_Click(object sender, EventArgs e)
         {
-	        if (myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4)
+	        if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+	            myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
 	        {
 	            dpiiPositions1.ClearPicker();
 	        }
-	        else if (myRobotInfo.dwRobotType == 6)
+	        else if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XYZ)
 	        {
 	            sePositions1.ClearPicker();
 	        }
@@ -1004,11 +1013,14 @@ namespace CalibratePublisher
         {
             byte[] cleanBuff = new byte[100];
             int nOffset;
-            if (myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4)
+            if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+                myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
             {
                 nOffset = 70;
             }
-            else if (myRobotInfo.dwRobotType == 2 || myRobotInfo.dwRobotType == 5 || myRobotInfo.dwRobotType == 7)
+            else if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+                myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+                myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
             {
                 nOffset = 65;
             }
@@ -1078,7 +1090,11 @@ namespace CalibratePublisher
             byte checkSum = 0;
             if (!fOnlySetupDrives)
             {
-                if (myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4 || myRobotInfo.dwRobotType == 2 || myRobotInfo.dwRobotType == 5 || myRobotInfo.dwRobotType == 7)
+                if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+                    myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII ||
+                    myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO ||
+                    myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP ||
+                    myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)
                 {
                     // Enable_HoodSensor
                     bytes[0] = 0x1B;
@@ -1100,11 +1116,12 @@ namespace CalibratePublisher
 
         private void ribbonTabItemUtilites_Click(object sender, EventArgs e)
         {
-            if (myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4)
+            if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+                myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
             {
                 dpiiPositions1.ClearPicker();
             }
-            else if (myRobotInfo.dwRobotType == 6)
+            else if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XYZ)
             {
                 sePositions1.ClearPicker();
             }
@@ -1116,11 +1133,12 @@ namespace CalibratePublisher
 
         private void ribbonTabItemRoboticsTest_Click(object sender, EventArgs e)
         {
-            if (myRobotInfo.dwRobotType == 1 || myRobotInfo.dwRobotType == 4)
+            if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHERII ||
+                myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_RACKMOUNT_DPII)
             {
                 dpiiPositions1.ClearPicker();
             }
-            else if (myRobotInfo.dwRobotType == 6)
+            else if (myRobotInfo.dwRobotType == (uint)PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XYZ)
             {
                 sePositions1.ClearPicker();
             }

@@ -237,7 +237,7 @@ namespace CalibratePublisher
             // if type is XRP, use bytes
             if (mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP) ||
                 mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO) ||
-                mainForm.myRobotInfo.dwRobotType == 7)
+                mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI))
             {
                 byte[] myReadBytes = new byte[100];
                 mainForm.ReadBytesFromPrinter(myReadBytes, 100);
@@ -315,7 +315,7 @@ namespace CalibratePublisher
             // if type is XRP, use bytes
             if (mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP) ||
                 mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO) ||
-                mainForm.myRobotInfo.dwRobotType == 7)
+                mainForm.myRobotInfo.dwRobotType == System.Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI))
             {
                 SetOffset(7, Convert.ToByte(labelValue.Text));
             }

@@ -405,7 +405,7 @@ namespace CalibratePublisher
 
 			if ((mainForm.myRobotInfo.dwRobotType == Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHER_XRP)) || 
 				(mainForm.myRobotInfo.dwRobotType == Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO)) || 
-				(mainForm.myRobotInfo.dwRobotType == 7))
+				(mainForm.myRobotInfo.dwRobotType == Convert.ToUInt32(PTRobot.PTRobotType.ROBOT_DISCPUBLISHERPRO_XI)))
 			{
 				// Robot types matched above get the alternating two-drive loop; all others get the
 				// single-drive loop.

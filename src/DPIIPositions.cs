@@ -580,14 +580,14 @@ namespace CalibratePublisher
 		}
 
 		/// <summary>
-		/// Queries the status on every call. Only the exact value 79 in dwDiscPickSwitchStatus
+		/// Queries the status on every call. Only DISC_PICKER_HAS_DISC in dwDiscPickSwitchStatus
 		/// counts as holding a disc; any other value is treated as empty.
 		/// </summary>
 		private bool PickerHasDisc()
 		{
 			var TheStatus = new PTRobotStatus2();
 			mainForm.myRobot.GetRobotStatus2(mainForm.myRobotHandle, ref TheStatus);
-			if(TheStatus.dwDiscPickSwitchStatus == 79)
+			if(TheStatus.dwDiscPickSwitchStatus == (uint)PickerStatus.DISC_PICKER_HAS_DISC)
 				return(true);
 			else
 				return(false);

@@ -675,14 +675,14 @@ namespace CalibratePublisher
         }
 
         /// <summary>
-        /// Queries the robot status and treats the disc-pick switch value equal to the character
-        /// code of 'O' as holding a disc; any other value counts as empty.
+        /// Queries the robot status and treats the disc-pick switch value equal to
+        /// DISC_PICKER_HAS_DISC as holding a disc; any other value counts as empty.
         /// </summary>
         private bool PickerHasDisc()
         {
             PTRobot.PTRobotStatus2 status = new PTRobot.PTRobotStatus2();
             mainForm.myRobot.GetRobotStatus2(mainForm.myRobotHandle, ref status);
-            if(status.dwDiscPickSwitchStatus == (uint)(char)'O')
+            if(status.dwDiscPickSwitchStatus == (uint)PTRobot.PickerStatus.DISC_PICKER_HAS_DISC)
             {
                 return true;
             }

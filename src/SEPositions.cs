@@ -500,13 +500,13 @@ namespace CalibratePublisher
         }
         /// <summary>
         /// Queries the robot's extended status and reports a disc only when the pick-switch field
-        /// equals the character 'O'; every other value counts as empty.
+        /// equals DISC_PICKER_HAS_DISC; every other value counts as empty.
         /// </summary>
         private Boolean PickerHasDisc()
         {
             PTRobot.PTRobotStatus2 mySt = new PTRobot.PTRobotStatus2();
             mainForm.myRobot.GetRobotStatus2(mainForm.myRobotHandle, ref mySt);
-            if (mySt.dwDiscPickSwitchStatus == 'O')
+            if (mySt.dwDiscPickSwitchStatus == (uint)PTRobot.PickerStatus.DISC_PICKER_HAS_DISC)
             {
                 return true;
             }

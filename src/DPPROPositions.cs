@@ -713,8 +713,8 @@ namespace CalibratePublisher
 
             // Every packet in this class uses the same layout: two fixed leading bytes, an opcode,
             // four parameter bytes and a checksum in byte 7.
-            bData[0] = (byte)27;
-            bData[1] = (byte)4;
+            bData[0] = 27;
+            bData[1] = 4;
 
             if(fTrayOut)
             {
@@ -750,8 +750,8 @@ namespace CalibratePublisher
             byte[] bData = new byte[8];
             byte bChecksum = 0;
 
-            bData[0] = (byte)27;
-            bData[1] = (byte)4;
+            bData[0] = 27;
+            bData[1] = 4;
 
             if(pos == Positions.LEFT_BIN)
             {
@@ -830,9 +830,9 @@ namespace CalibratePublisher
             byte[] bData = new byte[8];
             byte bChecksum = 0;
 
-            bData[0] = (byte)27;
-            bData[1] = (byte)4;
-            bData[2] = (byte)155;
+            bData[0] = 27;
+            bData[1] = 4;
+            bData[2] = 155;
             bData[3] = 0;
             bData[4] = 0;
             bData[5] = 0;
@@ -854,8 +854,8 @@ namespace CalibratePublisher
             byte[] bData = new byte[8];
             byte bChecksum = 0;
 
-            bData[0] = (byte)27;
-            bData[1] = (byte)4;
+            bData[0] = 27;
+            bData[1] = 4;
             bData[2] = 146;
             bData[3] = 0;
             bData[4] = 0;

@@ -221,8 +221,8 @@ namespace CalibratePublisher
             buttonXTest.Text = mainForm.GetString("fCommonTest");
             superTooltip1.SetSuperTooltip(buttonXDown, new SuperTooltipInfo(mainForm.GetString("fDSDown"), "", mainForm.GetString("fDSDownTT"), null, null, eTooltipColor.Lemon));
             superTooltip1.SetSuperTooltip(buttonXUp, new SuperTooltipInfo(mainForm.GetString("fDSUp"), "", mainForm.GetString("fDSUpTT"), null, null, eTooltipColor.Lemon));
-            superTooltip1.SetSuperTooltip(buttonXSet, new SuperTooltipInfo((string)(buttonXSet.Text), "", mainForm.GetString("fDSSetTT"), null, null, eTooltipColor.Lemon));
-            superTooltip1.SetSuperTooltip(buttonXTest, new SuperTooltipInfo((string)(buttonXTest.Text), "", mainForm.GetString("fDSTestTT"), null, null, eTooltipColor.Lemon));
+            superTooltip1.SetSuperTooltip(buttonXSet, new SuperTooltipInfo(buttonXSet.Text, "", mainForm.GetString("fDSSetTT"), null, null, eTooltipColor.Lemon));
+            superTooltip1.SetSuperTooltip(buttonXTest, new SuperTooltipInfo(buttonXTest.Text, "", mainForm.GetString("fDSTestTT"), null, null, eTooltipColor.Lemon));
         }
 
         public void SetMainForm(Form1 myForm)

@@ -686,7 +686,7 @@ namespace CalibratePublisher
         /// </summary>
         private void buttonXSetDrives_Click(object sender, EventArgs e)
         {
-            Cursor.Current = Cursors.WaitCursor; ;
+            Cursor.Current = Cursors.WaitCursor;
             // One struct is reused for all five lookups; each successful call refills it before
             // its fields are read.
             DriveInfo di = new DriveInfo();
@@ -705,12 +705,12 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        hRowDrives[0] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        hRowDrives[0] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive1.SelectedIndex == 2)
@@ -719,7 +719,7 @@ namespace CalibratePublisher
                     // only on multi-drive robots, because Load adds a third item only then.
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(hRowDrives[0] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    hRowDrives[0] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
             // The same steps repeat for handles 1 to 4 with combo boxes 2 to 5; each handle index
@@ -732,19 +732,19 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        hRowDrives[1] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        hRowDrives[1] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive2.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(hRowDrives[1] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    hRowDrives[1] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
             if (PTDriveEnum_GetDriveInfo(hRowDrives[2], ref di) == 0)
@@ -755,19 +755,19 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        hRowDrives[2] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        hRowDrives[2] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive3.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(hRowDrives[2] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    hRowDrives[2] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
             if (PTDriveEnum_GetDriveInfo(hRowDrives[3], ref di) == 0)
@@ -778,19 +778,19 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        hRowDrives[3] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        hRowDrives[3] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive4.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(hRowDrives[3] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    hRowDrives[3] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
             if (PTDriveEnum_GetDriveInfo(hRowDrives[4], ref di) == 0)
@@ -801,19 +801,19 @@ namespace CalibratePublisher
                     if (mainForm.myRobotInfo.dwNumDrives > 1)
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
+                        hRowDrives[4] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 1, true);
                     }
                     else
                     {
                         mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                        (uint)(hRowDrives[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                        hRowDrives[4] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                     }
                 }
                 else if (comboBoxDrive5.SelectedIndex == 2)
                 {
                     SetDriveInINI(0, di.tszSerialNumDrive);
                     mainForm.myRobot.SetRoboticDriveWithoutEnum(mainForm.hRobots[0],
-                    (uint)(hRowDrives[4] & 0xFF), di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
+                    hRowDrives[4] & 0xFF, di.tszSerialNumDrive.TrimEnd(), 0, 0, true);
                 }
             }
 

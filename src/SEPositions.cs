@@ -570,15 +570,15 @@ namespace CalibratePublisher
             outBuffer[1] = 0x04;
 			if( pos == Positions.BIN)
 			{
-				myParam = (Byte)(144);
+				myParam = 144;
 			}
 			else if (pos == Positions.RECORDER)
 			{
-				myParam = (Byte)(143);
+				myParam = 143;
 			}
 			else 
 			{
-				myParam = (Byte)(142);
+				myParam = 142;
 			}
 			outBuffer[2] = myParam;
 			outBuffer[3] = 0x00;
@@ -612,7 +612,7 @@ namespace CalibratePublisher
             outBuffer[3] = (Byte) pos;
             // Callers pass a signed value cast to Byte, so -3 arrives as 253; the checksum for BIN
             // with -3 is 27 + 4 + 8 + 3 + 253 = 295, stored as 295 - 256 = 39.
-            outBuffer[4] = (Byte)bValue;
+            outBuffer[4] = bValue;
             outBuffer[5] = 0x00;
             outBuffer[6] = 0x00;
             for (i = 0; i < 7; i++)
@@ -636,7 +636,7 @@ namespace CalibratePublisher
 
             outBuffer[0] = 0x1B;
             outBuffer[1] = 0x04;
-            outBuffer[2] = (Byte)(155);
+            outBuffer[2] = 155;
             outBuffer[3] = 0x00;
             outBuffer[4] = 0x00;
             outBuffer[5] = 0x00;

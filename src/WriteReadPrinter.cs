@@ -143,7 +143,7 @@ namespace CalibratePublisher
 				pd[2] = 4;
 				if(OpenPrinter(szPrinterName, out hPrinter, ref pd[0]))
 				{
-					if(SetPrinterData(hPrinter,Key, keytype, ref(val[0]),(int)nsize)==0)
+					if(SetPrinterData(hPrinter,Key, keytype, ref(val[0]),nsize)==0)
 					{
 						stup = true;
 					}

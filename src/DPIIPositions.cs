@@ -834,7 +834,7 @@ namespace CalibratePublisher
 			if (val >= 32)
 				labelPrinterValue.Text = (32).ToString();
 			else
-				labelPrinterValue.Text = (val += 1).ToString();
+				labelPrinterValue.Text = (val + 1).ToString();
 		}
 
 		/// <summary>
@@ -847,7 +847,7 @@ namespace CalibratePublisher
 			if (val <= -32)
 				labelPrinterValue.Text = (-32).ToString();
 			else
-				labelPrinterValue.Text = (val -= 1).ToString();
+				labelPrinterValue.Text = (val - 1).ToString();
 		}
 
 		/// <summary>
@@ -859,7 +859,7 @@ namespace CalibratePublisher
 			if (val >= 32)
 				labelBinValue.Text = (32).ToString();
 			else
-				labelBinValue.Text = (val += 1).ToString();
+				labelBinValue.Text = (val + 1).ToString();
 		}
 
 		private void buttonXBinRight_Click(object sender, System.EventArgs e)
@@ -868,7 +868,7 @@ namespace CalibratePublisher
 			if (val <= -32)
 				labelBinValue.Text = (-32).ToString();
 			else
-				labelBinValue.Text = (val -= 1).ToString();
+				labelBinValue.Text = (val - 1).ToString();
 		}
 
 		/// <summary>
@@ -880,7 +880,7 @@ namespace CalibratePublisher
 			if (val >= 32)
 				labelRecorderValue.Text = (32).ToString();
 			else
-				labelRecorderValue.Text = (val += 1).ToString();
+				labelRecorderValue.Text = (val + 1).ToString();
 		}
 
 		private void buttonXRecorderRight_Click(object sender, System.EventArgs e)
@@ -889,7 +889,7 @@ namespace CalibratePublisher
 			if (val <= -32)
 				labelRecorderValue.Text = (-32).ToString();
 			else
-				labelRecorderValue.Text = (val -= 1).ToString();
+				labelRecorderValue.Text = (val - 1).ToString();
 		}
 
 		/// <summary>
@@ -927,7 +927,7 @@ namespace CalibratePublisher
 			if (val <= -32)
 				labelLeftBinValue.Text = (-32).ToString();
 			else
-				labelLeftBinValue.Text = (val -= 1).ToString();
+				labelLeftBinValue.Text = (val - 1).ToString();
 		}
 
 		private void buttonXLeftBinLeft_Click(object sender, System.EventArgs e)
@@ -936,7 +936,7 @@ namespace CalibratePublisher
 			if (val >= 32)
 				labelLeftBinValue.Text = (32).ToString();
 			else
-				labelLeftBinValue.Text = (val += 1).ToString();
+				labelLeftBinValue.Text = (val + 1).ToString();
 		}
 	}
 }

@@ -940,7 +940,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelPrinterValue.Text = System.Convert.ToString(i=(i+1));
+                labelPrinterValue.Text = System.Convert.ToString(i + 1);
             }
         }
 
@@ -955,7 +955,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelPrinterValue.Text = System.Convert.ToString(i=(i-1));
+                labelPrinterValue.Text = System.Convert.ToString(i - 1);
             }
         }
 
@@ -970,7 +970,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelBinValue.Text = System.Convert.ToString(i=(i+1));
+                labelBinValue.Text = System.Convert.ToString(i + 1);
             }
         }
 
@@ -984,7 +984,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelBinValue.Text = System.Convert.ToString(i=(i-1));
+                labelBinValue.Text = System.Convert.ToString(i - 1);
             }
         }
 
@@ -998,7 +998,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelRecorderValue.Text = System.Convert.ToString(i=(i+1));
+                labelRecorderValue.Text = System.Convert.ToString(i + 1);
             }
         }
 
@@ -1012,7 +1012,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelRecorderValue.Text = System.Convert.ToString(i=(i-1));
+                labelRecorderValue.Text = System.Convert.ToString(i - 1);
             }
         }
 
@@ -1045,7 +1045,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelLeftBinValue.Text = System.Convert.ToString(i=(i-1));
+                labelLeftBinValue.Text = System.Convert.ToString(i - 1);
             }
         }
 
@@ -1059,7 +1059,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelLeftBinValue.Text = System.Convert.ToString(i=(i+1));
+                labelLeftBinValue.Text = System.Convert.ToString(i + 1);
             }
         }
 
@@ -1093,7 +1093,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelBotRecorderValue.Text = System.Convert.ToString(i = (i + 1));
+                labelBotRecorderValue.Text = System.Convert.ToString(i + 1);
             }
         }
 
@@ -1107,7 +1107,7 @@ namespace CalibratePublisher
             }
             else
             {
-                labelBotRecorderValue.Text = System.Convert.ToString(i = (i - 1));
+                labelBotRecorderValue.Text = System.Convert.ToString(i - 1);
             }
         }
     }

@@ -263,24 +263,24 @@ namespace CalibratePublisher
         private void SetOffset(int nPosition, byte bValue)
         {
             // setup offset command packet [ESC][4][8][position][value][0][0][checksum]
-            byte[] myReadBytes = new byte[8];
+            byte[] myWriteBytes = new byte[8];
             byte CheckSum = 0;
 
-            myReadBytes[0] = Convert.ToByte(0x1b); //ESC
-            myReadBytes[1] = Convert.ToByte(0x04);
-            myReadBytes[2] = Convert.ToByte(0x08); //Command
-            myReadBytes[3] = Convert.ToByte(nPosition); //Parameter
-            myReadBytes[4] = Convert.ToByte(bValue); //Parameter
-            myReadBytes[5] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[6] = Convert.ToByte(0x00); //Always has to be 0
-            for (int i = 0; i <= myReadBytes.Length - 2; i++)
+            myWriteBytes[0] = Convert.ToByte(0x1b); //ESC
+            myWriteBytes[1] = Convert.ToByte(0x04);
+            myWriteBytes[2] = Convert.ToByte(0x08); //Command
+            myWriteBytes[3] = Convert.ToByte(nPosition); //Parameter
+            myWriteBytes[4] = Convert.ToByte(bValue); //Parameter
+            myWriteBytes[5] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[6] = Convert.ToByte(0x00); //Always has to be 0
+            for (int i = 0; i <= myWriteBytes.Length - 2; i++)
             {
-                CheckSum += myReadBytes[i];
+                CheckSum += myWriteBytes[i];
             }
 
-            myReadBytes[7] = CheckSum;
+            myWriteBytes[7] = CheckSum;
 
-            mainForm.WriteBytesToPrinter(myReadBytes, 8);
+            mainForm.WriteBytesToPrinter(myWriteBytes, 8);
             mainForm.WaitForIdle();
         }
 
@@ -342,47 +342,47 @@ namespace CalibratePublisher
 
         private void MoveToBin()
         {
-            byte[] myReadBytes = new byte[8];
+            byte[] myWriteBytes = new byte[8];
             byte CheckSum = 0;
 
-            myReadBytes[0] = Convert.ToByte(0x1b); //ESC
-            myReadBytes[1] = Convert.ToByte(0x04);
-            myReadBytes[2] = Convert.ToByte(0x90); //Command
-            myReadBytes[3] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[4] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[5] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[6] = Convert.ToByte(0x00); //Always has to be 0
-            for (int i = 0; i <= myReadBytes.Length - 2; i++)
+            myWriteBytes[0] = Convert.ToByte(0x1b); //ESC
+            myWriteBytes[1] = Convert.ToByte(0x04);
+            myWriteBytes[2] = Convert.ToByte(0x90); //Command
+            myWriteBytes[3] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[4] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[5] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[6] = Convert.ToByte(0x00); //Always has to be 0
+            for (int i = 0; i <= myWriteBytes.Length - 2; i++)
             {
-                CheckSum += myReadBytes[i];
+                CheckSum += myWriteBytes[i];
             }
 
-            myReadBytes[7] = CheckSum;
+            myWriteBytes[7] = CheckSum;
 
-            mainForm.WriteBytesToPrinter(myReadBytes, 8);
+            mainForm.WriteBytesToPrinter(myWriteBytes, 8);
             mainForm.WaitForIdle();
         }
 
         private void PickDrop()
         {
-            byte[] myReadBytes = new byte[8];
+            byte[] myWriteBytes = new byte[8];
             byte CheckSum = 0;
 
-            myReadBytes[0] = Convert.ToByte(0x1b); //ESC
-            myReadBytes[1] = Convert.ToByte(0x04);
-            myReadBytes[2] = Convert.ToByte(0x92); //Command
-            myReadBytes[3] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[4] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[5] = Convert.ToByte(0x00); //Parameter
-            myReadBytes[6] = Convert.ToByte(0x00); //Always has to be 0
-            for (int i = 0; i <= myReadBytes.Length - 2; i++)
+            myWriteBytes[0] = Convert.ToByte(0x1b); //ESC
+            myWriteBytes[1] = Convert.ToByte(0x04);
+            myWriteBytes[2] = Convert.ToByte(0x92); //Command
+            myWriteBytes[3] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[4] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[5] = Convert.ToByte(0x00); //Parameter
+            myWriteBytes[6] = Convert.ToByte(0x00); //Always has to be 0
+            for (int i = 0; i <= myWriteBytes.Length - 2; i++)
             {
-                CheckSum += myReadBytes[i];
+                CheckSum += myWriteBytes[i];
             }
 
-            myReadBytes[7] = CheckSum;
+            myWriteBytes[7] = CheckSum;
 
-            mainForm.WriteBytesToPrinter(myReadBytes, 8);
+            mainForm.WriteBytesToPrinter(myWriteBytes, 8);
             mainForm.WaitForIdle();
         }
 

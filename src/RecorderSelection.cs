@@ -26,9 +26,9 @@ namespace CalibratePublisher
 {
     /// <summary>
     /// Each drive row is three controls sharing a number (labelDriveN, comboBoxDriveN,
-    /// buttonXOpenCloseN), and the Set and tray handlers pair row N with fixed index N-1 in the
-    /// host's hDrivesJP array. Combo index 0 means not in the publisher, 1 means top (or the only
-    /// drive on a single-drive robot), and 2 means bottom.
+    /// buttonXOpenCloseN), and the Set and tray handlers act on row N through hRowDrives[N-1],
+    /// the host's hDrivesJP handle that Load put in that row. Combo index 0 means not in the
+    /// publisher, 1 means top (or the only drive on a single-drive robot), and 2 means bottom.
     /// </summary>
     public class RecorderSelection : UserControl
     {
@@ -156,7 +156,7 @@ namespace CalibratePublisher
         private ButtonX buttonXSetDrives;
         private ButtonX buttonXResetDriveLocations;
         private Label labelComplexMsg;
-        private ButtonX buttonX1;
+        private ButtonX buttonXInfo;
         private readonly Container components;
         #endregion
 
@@ -251,7 +251,7 @@ namespace CalibratePublisher
             this.labelComplexMsg = new System.Windows.Forms.Label();
             this.labelBotRecorderValue = new System.Windows.Forms.Label();
             this.superTooltip1 = new DevComponents.DotNetBar.SuperTooltip();
-            this.buttonX1 = new DevComponents.DotNetBar.ButtonX();
+            this.buttonXInfo = new DevComponents.DotNetBar.ButtonX();
             this.panelEx1.SuspendLayout();
             this.panelExComplexChoice.SuspendLayout();
             this.SuspendLayout();
@@ -259,7 +259,7 @@ namespace CalibratePublisher
             // panelEx1
             // 
             this.panelEx1.CanvasColor = System.Drawing.SystemColors.Control;
-			this.panelEx1.Controls.Add( this.buttonX1 );
+			this.panelEx1.Controls.Add( this.buttonXInfo );
 			this.panelEx1.Controls.Add(this.labelTitle);
             this.panelEx1.Controls.Add(this.panelExComplexChoice);
             this.panelEx1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -520,17 +520,17 @@ namespace CalibratePublisher
             this.superTooltip1.LicenseKey = "YOUR-DOTNETBAR-LICENSE-KEY";
             this.superTooltip1.MinimumTooltipSize = new System.Drawing.Size(150, 50);
             // 
-            // buttonX1
+            // buttonXInfo
             // 
-            this.buttonX1.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonX1.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
-			this.buttonX1.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.buttonX1.Location = new System.Drawing.Point(538, 5);
-			this.buttonX1.Name = "buttonX1";
-			this.buttonX1.Size = new System.Drawing.Size(58, 27);
-			this.buttonX1.TabIndex = 77;
-			this.buttonX1.Text = "Info";
-			this.buttonX1.Click += new System.EventHandler(this.buttonX1_Click);
+            this.buttonXInfo.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.buttonXInfo.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
+			this.buttonXInfo.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.buttonXInfo.Location = new System.Drawing.Point(538, 5);
+			this.buttonXInfo.Name = "buttonXInfo";
+			this.buttonXInfo.Size = new System.Drawing.Size(58, 27);
+			this.buttonXInfo.TabIndex = 77;
+			this.buttonXInfo.Text = "Info";
+			this.buttonXInfo.Click += new System.EventHandler(this.buttonXInfo_Click);
 			// 
 			// RecorderSelection
 			// 
@@ -1286,7 +1286,7 @@ namespace CalibratePublisher
 		/// listed only when the file exists and its update setting is on; otherwise only its
 		/// heading appears. A missing key shows as empty text.
 		/// </summary>
-		private void buttonX1_Click( object sender, EventArgs e )
+		private void buttonXInfo_Click( object sender, EventArgs e )
 		{
 			string infoString = "";
 			// BurnService
@@ -1297,12 +1297,10 @@ namespace CalibratePublisher
 			// BOTTOM_DRIVE otherwise, matching how SetDriveInINI writes it.
 			if ( srcExists.Exists && global::CalibratePublisher.Properties.Settings.Default.UpdatePTBurnINI )
 			{
-				string tempValue;
 				// DRIVE
 				if ( mainForm.myRobotInfo.dwNumDrives == 1 )
 				{
-					tempValue = "DRIVE";
-					infoString = infoString + "DRIVE: " + INIGetKeyValue( mainForm.myRobotInfo.tszRobotDesc, tempValue, globalIniSrcFile ) + "\r\n";
+					infoString = infoString + "DRIVE: " + INIGetKeyValue( mainForm.myRobotInfo.tszRobotDesc, "DRIVE", globalIniSrcFile ) + "\r\n";
 				}
 				else
 				{
@@ -1330,20 +1328,20 @@ namespace CalibratePublisher
 			infoString += "Flash Drive Serial #s<br/>--------------------------------------\r\n";
 			// Two 256-character buffers are passed to GetDriveSerialFromFlash, and the text shown
 			// is whatever these buffers hold after the calls.
-			StringBuilder OurSerialBust = new StringBuilder( 256 );
-			StringBuilder OurSerialBust2 = new StringBuilder( 256 );
+			StringBuilder flashSerialRow0 = new StringBuilder( 256 );
+			StringBuilder flashSerialRow1 = new StringBuilder( 256 );
 			// Index 0 is read on every robot. On a robot with exactly two drives, index 1 is read
 			// too and listed as top, with index 0 listed as bottom.
-			mainForm.myRobot.GetDriveSerialFromFlash( mainForm.myRobotInfo.hRobot, 0, 0, OurSerialBust );
+			mainForm.myRobot.GetDriveSerialFromFlash( mainForm.myRobotInfo.hRobot, 0, 0, flashSerialRow0 );
 			if ( mainForm.myRobotInfo.dwNumDrives == 2 )
 			{
-				mainForm.myRobot.GetDriveSerialFromFlash( mainForm.myRobotInfo.hRobot, 0, 1, OurSerialBust2 );
-				infoString = infoString + "TOP DRIVE: " + OurSerialBust2 + "\r\n";
-				infoString = infoString + "BOTTOM DRIVE: " + OurSerialBust + "\r\n";
+				mainForm.myRobot.GetDriveSerialFromFlash( mainForm.myRobotInfo.hRobot, 0, 1, flashSerialRow1 );
+				infoString = infoString + "TOP DRIVE: " + flashSerialRow1 + "\r\n";
+				infoString = infoString + "BOTTOM DRIVE: " + flashSerialRow0 + "\r\n";
 			}
 			else
 			{
-				infoString = infoString + "DRIVE: " + OurSerialBust + "\r\n";
+				infoString = infoString + "DRIVE: " + flashSerialRow0 + "\r\n";
 			}
 
 

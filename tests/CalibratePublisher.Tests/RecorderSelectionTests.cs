@@ -36,7 +36,7 @@ namespace CalibratePublisher.Tests
                 Assert.Equal("SIMDRV0002", serial.ToString());
                 using (var dialogs = new Dialogs())
                 {
-                    Program.Click(selection, "buttonX1_Click");
+                    Program.Click(selection, "buttonXInfo_Click");
                     Assert.EndsWith("--------------------------------------\r\nTOP DRIVE: SIMDRV0002\r\nBOTTOM DRIVE: SIMDRV0003\r\n", dialogs.Texts[0], StringComparison.Ordinal);
                 }
                 uint drives = 10;
